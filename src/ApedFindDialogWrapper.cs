@@ -1,4 +1,6 @@
+using System;
 using System.Collections;
+using System.Runtime.InteropServices;
 using AspenTech.APED;
 using AspenTech.APED.Controls;
 
@@ -24,6 +26,68 @@ public class ApedFindDialogWrapper : IFindCompoundLauncher, INISTDataLauncher
 	private string m_windowName4;
 	private ApedApplication m_ApedApplication;
 	private IDatabase _database;
+
+	public unsafe ApedFindDialogWrapper(void* fnAddCompoundCallback, void* fnEnumSelectedDbanks, void* fnSetDbanks, int nReplaceRow, sbyte* initialSearchString)
+		: this(fnAddCompoundCallback, fnEnumSelectedDbanks, fnSetDbanks, nReplaceRow, initialSearchString, null, null, null)
+	{
+	}
+
+	public unsafe ApedFindDialogWrapper(void* fnAddCompoundCallback, void* fnEnumSelectedDbanks, void* fnSetDbanks, int nReplaceRow, sbyte* initialSearchString, sbyte* className, sbyte* windowName)
+		: this(fnAddCompoundCallback, fnEnumSelectedDbanks, fnSetDbanks, nReplaceRow, initialSearchString, className, windowName, null)
+	{
+	}
+
+	/// <summary>
+	/// Selects the host's databanks (an unknown moniker is skipped) and shows the dialog. When it
+	/// closes with OK, the host gets the picked compound, then the selected databanks in order.
+	/// </summary>
+	public unsafe ApedFindDialogWrapper(void* fnAddCompoundCallback, void* fnEnumSelectedDbanks, void* fnSetDbanks, int nReplaceRow, sbyte* initialSearchString, sbyte* className, sbyte* windowName, void* fnHtmlHelpIDCallback)
+	{
+		ApedGUIDataFunctions dataFunctions = ApedGUIDataFunctions.Instance();
+		m_nReplaceRow = nReplaceRow;
+		m_initialSearchString = initialSearchString;
+		m_className = new string(className);
+		m_windowName = new string(windowName);
+		m_bDatabankTab = dataFunctions.GetDatabankTabFlag();
+		m_AvailableDbanks = new DatabankCollection();
+		dataFunctions.GetAllDatabanks(m_AvailableDbanks);
+		m_SelectedDbanks = new DatabankCollection();
+		sbyte* moniker;
+		for (int i = 0; (moniker = ((delegate* unmanaged[Cdecl]<int, sbyte*>)fnEnumSelectedDbanks)(i)) != null; i++)
+		{
+			IDatabank dbank = null;
+			if (dataFunctions.FindDbankByMoniker(moniker, ref dbank))
+			{
+				m_SelectedDbanks.Add(dbank);
+			}
+		}
+		FindCompoundDialog dialog = new FindCompoundDialog(this, (IntPtr)fnHtmlHelpIDCallback);
+		if (!dialog.ShowDialog())
+		{
+			return;
+		}
+		ICompound compound = dialog.SelectedCompound;
+		IntPtr name = Marshal.StringToHGlobalAnsi(compound.GetIdentifier("NAME"));
+		IntPtr alias = Marshal.StringToHGlobalAnsi(compound.GetIdentifier("ALIAS"));
+		IntPtr dbankMoniker = Marshal.StringToHGlobalAnsi(dataFunctions.GetMonikerForDbank(compound.Databank));
+		((delegate* unmanaged[Cdecl]<sbyte*, sbyte*, sbyte*, int, void>)fnAddCompoundCallback)((sbyte*)name, (sbyte*)alias, (sbyte*)dbankMoniker, m_nReplaceRow);
+		Marshal.FreeHGlobal(name);
+		Marshal.FreeHGlobal(alias);
+		Marshal.FreeHGlobal(dbankMoniker);
+		IntPtr[] monikers = new IntPtr[m_SelectedDbanks.Count];
+		for (int i = 0; i < monikers.Length; i++)
+		{
+			monikers[i] = Marshal.StringToHGlobalAnsi(dataFunctions.GetMonikerForDbank(m_SelectedDbanks[i]));
+		}
+		fixed (IntPtr* pMonikers = monikers)
+		{
+			((delegate* unmanaged[Cdecl]<sbyte**, int, void>)fnSetDbanks)((sbyte**)pMonikers, monikers.Length);
+		}
+		foreach (IntPtr selectedMoniker in monikers)
+		{
+			Marshal.FreeHGlobal(selectedMoniker);
+		}
+	}
 
 	/// <summary>
 	/// The sbyte* constructor reads up to the first zero byte, so m_initialSearchString must point

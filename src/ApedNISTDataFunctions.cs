@@ -1,4 +1,6 @@
+using System;
 using System.Collections;
+using System.Runtime.InteropServices;
 using AspenTech.APED.Controls;
 
 // Singleton class that provides functionality to get
@@ -114,6 +116,44 @@ public class ApedNISTDataFunctions
 		}
 	}
 
+	/// <summary>
+	/// Hands the TDERevalTpoint points of x and y to the dialog.
+	/// </summary>
+	public unsafe void PushParaReeval(int TDERevalTpoint, double* reevalx, double* reevaly)
+	{
+		double[] x = ToArray(reevalx, TDERevalTpoint);
+		double[] y = ToArray(reevaly, TDERevalTpoint);
+		if (m_pDBox != null)
+		{
+			m_pDBox.PushParaReeval(x, y);
+		}
+	}
+
+	/// <summary>
+	/// Hands numExpMix values of each array to the dialog.
+	/// </summary>
+	public unsafe void PushParaFitting(int Fitting, sbyte* desProp, int numExpMix, double* CalValue, double* CalX1, double* CalTemp, double* CalPres)
+	{
+		string property = new string(desProp);
+		double[] value = ToArray(CalValue, numExpMix);
+		double[] x1 = ToArray(CalX1, numExpMix);
+		double[] temperature = ToArray(CalTemp, numExpMix);
+		double[] pressure = ToArray(CalPres, numExpMix);
+		if (m_pDBox != null)
+		{
+			m_pDBox.PushParaFitting(Fitting, property, value, x1, temperature, pressure);
+		}
+	}
+
+	public unsafe void PushPropConsistencyTestBack(sbyte* desProp, double t0VLEQuality, double* t1Herington, double* t2VanNess, double* t3Point, double* t4Infinite)
+	{
+		string property = new string(desProp);
+		if (m_pDBox != null)
+		{
+			m_pDBox.PushPropConsistencyTestBack(property, t0VLEQuality, *t1Herington, *t2VanNess, *t3Point, *t4Infinite);
+		}
+	}
+
 	public unsafe void PushPropDRSDefaultPropertyBack(sbyte* DRSDefaultProperty)
 	{
 		string defaultProperty = new string(DRSDefaultProperty);
@@ -129,6 +169,13 @@ public class ApedNISTDataFunctions
 		{
 			m_pDBox.ApedTEDResultFormResize(x, y);
 		}
+	}
+
+	private unsafe static double[] ToArray(double* values, int count)
+	{
+		double[] array = new double[count];
+		Marshal.Copy((IntPtr)values, array, 0, count);
+		return array;
 	}
 
 	/// <summary>

@@ -1,9 +1,14 @@
 using System.Collections;
 using AspenTech.APED.Controls;
 
+public enum ApedNISTTabType
+{
+	ApedNISTTabType_PureDB,
+	ApedNISTTabType_Mix
+}
+
 /// <summary>
-/// Serves the NIST data dialog; every field is returned as stored and nothing in this class assigns
-/// them, so unset values come back as null or zero.
+/// Serves the NIST data dialog; the constructor sets every field, and each is returned as stored.
 /// </summary>
 public class ApedNISTTabWrapper : INISTDataLauncher
 {
@@ -20,6 +25,37 @@ public class ApedNISTTabWrapper : INISTDataLauncher
 	private string m_windowName3;
 	private string m_className4;
 	private string m_windowName4;
+
+	/// <summary>
+	/// Takes the compound name(s) from ApedNISTDataFunctions, fills the property list of its tab
+	/// from fnCallBackPropInfo, and shows the dialog, which ApedNISTDataFunctions then holds.
+	/// </summary>
+	public unsafe ApedNISTTabWrapper(void* fnCallBackPropInfo, sbyte* className, sbyte* windowName, ApedNISTTabType tabType, sbyte* className2, sbyte* windowName2, sbyte* className3, sbyte* windowName3, sbyte* className4, sbyte* windowName4)
+	{
+		ApedNISTDataFunctions dataFunctions = ApedNISTDataFunctions.Instance();
+		m_className = new string(className);
+		m_windowName = new string(windowName);
+		m_className2 = new string(className2);
+		m_windowName2 = new string(windowName2);
+		m_className3 = new string(className3);
+		m_windowName3 = new string(windowName3);
+		m_className4 = new string(className4);
+		m_windowName4 = new string(windowName4);
+		m_compName = dataFunctions.GetCompoundName();
+		m_compName2 = dataFunctions.GetCompoundName2();
+		m_NISTPropList = dataFunctions.GetNISTPropList();
+		m_NISTMixPropList = dataFunctions.GetNISTMixPropList();
+		m_nComp = tabType == ApedNISTTabType.ApedNISTTabType_PureDB ? 1 : 2;
+		ArrayList propList = m_nComp == 1 ? m_NISTPropList : m_NISTMixPropList;
+		sbyte* property;
+		for (int i = 0; (property = ((delegate* unmanaged[Cdecl]<int, sbyte*>)fnCallBackPropInfo)(i)) != null; i++)
+		{
+			propList.Add(new string(property));
+		}
+		DbankCompoundDialogBox dialog = new DbankCompoundDialogBox(this);
+		dataFunctions.SetDBox(dialog);
+		dialog.Show();
+	}
 
 	public virtual string GetCompoundName()
 	{
