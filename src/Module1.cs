@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 internal class Module1
@@ -38,12 +37,10 @@ internal class Module1
         }
         else
         {
-            IntPtr ptr = new IntPtr(handle);
-            GCHandle gchandle = GCHandle.FromIntPtr(ptr);
-            @object = gchandle.Target;
+            @object = GCHandle.FromIntPtr(new IntPtr(handle)).Target;
         }
         int result;
-        if (((@object != null) ? ((IEnumerator)@object) : null).MoveNext())
+        if (((IEnumerator)@object).MoveNext())
         {
             result = 1;
         }
@@ -62,9 +59,7 @@ internal class Module1
     {
         if (handle != 0L)
         {
-            IntPtr ptr = new IntPtr(handle);
-            GCHandle gchandle = GCHandle.FromIntPtr(ptr);
-            gchandle.Free();
+            GCHandle.FromIntPtr(new IntPtr(handle)).Free();
         }
     }
 
@@ -79,8 +74,7 @@ internal class Module1
         {
             return 0L;
         }
-        IntPtr value = GCHandle.ToIntPtr(GCHandle.Alloc(@object));
-        return value.ToInt64();
+        return GCHandle.ToIntPtr(GCHandle.Alloc(@object)).ToInt64();
     }
 
     /// <summary>
@@ -93,27 +87,22 @@ internal class Module1
         {
             return null;
         }
-        IntPtr ptr = new IntPtr(handle);
-        GCHandle gchandle = GCHandle.FromIntPtr(ptr);
-        return gchandle.Target;
+        return GCHandle.FromIntPtr(new IntPtr(handle)).Target;
     }
 
     internal unsafe static sbyte* InitFromConfigFile(sbyte* configFileName, sbyte* appPwd)
     {
-        ApedGUIDataFunctions instance = ApedGUIDataFunctions.Instance();
-        return instance.InitDatabases(configFileName, appPwd);
+        return ApedGUIDataFunctions.Instance().InitDatabases(configFileName, appPwd);
     }
 
     internal static void GetExceptions()
     {
-        ApedGUIDataFunctions instance = ApedGUIDataFunctions.Instance();
-        instance.GetExceptionResults();
+        ApedGUIDataFunctions.Instance().GetExceptionResults();
     }
 
     internal static void CreateConfigFile()
     {
-        ApedGUIDataFunctions instance = ApedGUIDataFunctions.Instance();
-        instance.CreateConfigFileWithLocalDB();
+        ApedGUIDataFunctions.Instance().CreateConfigFileWithLocalDB();
     }
 
     /// <summary>
@@ -481,20 +470,15 @@ internal class Module1
             {
                 return 0L;
             }
-            string separator = "<?>";
-            string[] separator2 = new string[]
-            {
-                separator
-            };
             // Entries are separated by the literal "<?>". Empty pieces are dropped, so "a
             // OK<?><?>b SECURED" gives two entries. size is set to the number of pieces, so it can
             // be larger than the final message list when ".aem" entries are present.
-            string[] array = text.Split(separator2, StringSplitOptions.RemoveEmptyEntries);
+            string[] array = text.Split(new string[] { "<?>" }, StringSplitOptions.RemoveEmptyEntries);
             *size = array.Length;
             ArrayList arrayList2 = new ArrayList();
             for (int i = 0; i < array.Length; i++)
             {
-                string text2 = (string)array.GetValue(i);
+                string text2 = array[i];
                 if (!string.IsNullOrEmpty(text2))
                 {
                     // Each entry gets a code by its suffix: "OK" is 0, "SECURED" is 1, and
@@ -505,18 +489,10 @@ internal class Module1
                         // overAllSuccess is set to 1 on the first OK entry and keeps any nonzero
                         // value it already has. No other branch changes it, so it stays 0 only
                         // when no entry ends in "OK".
-                        int num = *overAllSuccess;
-                        int num2;
-                        if (num != 0)
+                        if (*overAllSuccess == 0)
                         {
-                            num2 = num;
+                            *overAllSuccess = 1;
                         }
-                        else
-                        {
-                            num2 = 1;
-                        }
-                        int num3 = num2;
-                        *overAllSuccess = num3;
                         arrayList2.Add(0);
                     }
                     else
@@ -553,8 +529,7 @@ internal class Module1
         }
         if (arrayList.Count > 0)
         {
-            IntPtr value = GCHandle.ToIntPtr(GCHandle.Alloc(arrayList));
-            return value.ToInt64();
+            return GCHandle.ToIntPtr(GCHandle.Alloc(arrayList)).ToInt64();
         }
         return 0L;
     }
@@ -569,15 +544,7 @@ internal class Module1
     internal static int GetNextDatabaseErrorMessageSize(long objectHandle, int position)
     {
         int result = -1;
-        ArrayList arrayList;
-        if (objectHandle != 0L)
-        {
-            arrayList = (ArrayList)GetObjectFromHandle(objectHandle);
-        }
-        else
-        {
-            arrayList = null;
-        }
+        ArrayList arrayList = (ArrayList)GetObjectFromHandle(objectHandle);
         if (arrayList != null && arrayList.Count > 0 && position < arrayList.Count)
         {
             string text = (string)arrayList[position];
