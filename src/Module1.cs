@@ -462,29 +462,29 @@ internal class Module1
         *overAllSuccess = 0;
         *size = 0;
         *dbSuccessCodeObjHandle = 0L;
-        ArrayList arrayList = new ArrayList();
+        ArrayList messages = new ArrayList();
         try
         {
-            string text = new string(Module1.InitFromConfigFile(configFileName, appPwd));
-            if (string.IsNullOrEmpty(text))
+            string statuses = new string(Module1.InitFromConfigFile(configFileName, appPwd));
+            if (string.IsNullOrEmpty(statuses))
             {
                 return 0L;
             }
             // Entries are separated by the literal "<?>". Empty pieces are dropped, so "a
             // OK<?><?>b SECURED" gives two entries. size is set to the number of pieces, so it can
             // be larger than the final message list when ".aem" entries are present.
-            string[] array = text.Split(new string[] { "<?>" }, StringSplitOptions.RemoveEmptyEntries);
-            *size = array.Length;
-            ArrayList arrayList2 = new ArrayList();
-            for (int i = 0; i < array.Length; i++)
+            string[] entries = statuses.Split(new string[] { "<?>" }, StringSplitOptions.RemoveEmptyEntries);
+            *size = entries.Length;
+            ArrayList codes = new ArrayList();
+            for (int i = 0; i < entries.Length; i++)
             {
-                string text2 = array[i];
-                if (!string.IsNullOrEmpty(text2))
+                string entry = entries[i];
+                if (!string.IsNullOrEmpty(entry))
                 {
                     // Each entry gets a code by its suffix: "OK" is 0, "SECURED" is 1, and
                     // anything else is 2. The suffix checks run in that order, so an entry ending
                     // in "OK" never reaches the later tests.
-                    if (text2.EndsWith("OK"))
+                    if (entry.EndsWith("OK"))
                     {
                         // overAllSuccess is set to 1 on the first OK entry and keeps any nonzero
                         // value it already has. No other branch changes it, so it stays 0 only
@@ -493,13 +493,13 @@ internal class Module1
                         {
                             *overAllSuccess = 1;
                         }
-                        arrayList2.Add(0);
+                        codes.Add(0);
                     }
                     else
                     {
-                        if (text2.EndsWith("SECURED"))
+                        if (entry.EndsWith("SECURED"))
                         {
-                            arrayList2.Add(1);
+                            codes.Add(1);
                         }
                         else
                         {
@@ -507,29 +507,29 @@ internal class Module1
                             // to the message list but gets no success code. From that point on,
                             // the message list and the code list no longer line up index for
                             // index.
-                            if (text2.EndsWith(".aem", true, null))
+                            if (entry.EndsWith(".aem", true, null))
                             {
-                                arrayList.Add(text2);
+                                messages.Add(entry);
                                 continue;
                             }
-                            arrayList2.Add(2);
+                            codes.Add(2);
                         }
                     }
-                    arrayList.Add(text2);
+                    messages.Add(entry);
                 }
             }
-            *dbSuccessCodeObjHandle = Module1.GetHandleFromObject(arrayList2);
+            *dbSuccessCodeObjHandle = Module1.GetHandleFromObject(codes);
         }
         catch (Exception ex)
         {
             // On an exception the message is appended after any entries already collected, and
             // size is set again to the list's count, so the caller still gets a readable list.
-            arrayList.Add(ex.Message);
-            *size = arrayList.Count;
+            messages.Add(ex.Message);
+            *size = messages.Count;
         }
-        if (arrayList.Count > 0)
+        if (messages.Count > 0)
         {
-            return GCHandle.ToIntPtr(GCHandle.Alloc(arrayList)).ToInt64();
+            return GCHandle.ToIntPtr(GCHandle.Alloc(messages)).ToInt64();
         }
         return 0L;
     }
@@ -544,13 +544,13 @@ internal class Module1
     internal static int GetNextDatabaseErrorMessageSize(long objectHandle, int position)
     {
         int result = -1;
-        ArrayList arrayList = (ArrayList)GetObjectFromHandle(objectHandle);
-        if (arrayList != null && arrayList.Count > 0 && position < arrayList.Count)
+        ArrayList messages = (ArrayList)GetObjectFromHandle(objectHandle);
+        if (messages != null && messages.Count > 0 && position < messages.Count)
         {
-            string text = (string)arrayList[position];
-            if (text != null)
+            string message = (string)messages[position];
+            if (message != null)
             {
-                result = text.Length + 1;
+                result = message.Length + 1;
             }
         }
         return result;
