@@ -154,7 +154,7 @@ public class ApedGUIDataFunctions
 				database.EnumerateDatabanks(ref dbanks);
 				if (dbanks != null)
 				{
-					for (int j = 0; j < ((ICollection)dbanks).Count; j++)
+					for (int j = 0; j < dbanks.Count; j++)
 					{
 						pDbankList.Add(dbanks[j]);
 					}
@@ -163,7 +163,7 @@ public class ApedGUIDataFunctions
 		}
 		else
 		{
-			for (int i = 0; i < ((ICollection)m_AvailablePureDbanks).Count; i++)
+			for (int i = 0; i < m_AvailablePureDbanks.Count; i++)
 			{
 				pDbankList.Add(m_AvailablePureDbanks[i]);
 			}
